@@ -55,7 +55,7 @@ namespace WindowsFormsApplication1
                     {
                         string strK = m.Groups[1].Value;
                         strK = strK.Trim();
-                        if ((strK.StartsWith("\"")) && (strK.EndsWith("\"")))
+                        if ((1 < strK.Length) && (strK.StartsWith("\"")) && (strK.EndsWith("\"")))
                         {
                             strK = strK.Substring(1, strK.Length - 2);
                             strK = strK.Replace("\"\"", "\"");

@@ -22,6 +22,8 @@ namespace WindowsFormsApplication1
             string[] o_csv_buff = null;
             Assert.Equal(3, CommonFunc.my_csv_to_array_buff("name,\"Smith, John\",\"said \"\"hi\"\"\"\r\n", ref o_csv_buff));
             Assert.Equal(new[] { "name", "Smith, John", "said \"hi\"" }, o_csv_buff);
+            Assert.Equal(3, CommonFunc.my_csv_to_array_buff("x\"y,\",z", ref o_csv_buff));
+            Assert.Equal(new[] { "x\"y", "\"", "z" }, o_csv_buff);
         }
 
         [Fact]
