@@ -6,7 +6,7 @@ namespace WindowsFormsApplication1
 
     internal static class CommonFunc
     {
-         public static int my_Count_String(string strInput, string strFind)
+        public static int my_Count_String(string strInput, string strFind)
         {
             int retVal = 0;
             int index = strInput.IndexOf(strFind);
