@@ -14,7 +14,7 @@ namespace WindowsFormsApplication1
             {
                 retVal++;
                 // Searching from index + 1 counts overlapping hits: "aa" occurs twice in "aaa".
-                index = strInput.IndexOf(strFind, (int)(index + 1));
+                index = strInput.IndexOf(strFind, index + 1);
             }
             return retVal;
         }
